@@ -176,9 +176,7 @@ namespace ipswDownloader
                 // different image, so the whole string, suffix included, is the key.
                 comboBox2.Items.Add("4.3/8F191 (CDMA)");
                 comboBox2.Items.Add("4.3.2/8H8 (CDMA)");
-                // This text is matched character for character by the "4.3/8F191 (GMS)" test in
-                // button1_Click. Changing it here alone makes that download unreachable.
-                comboBox2.Items.Add("4.3/8F191 (GMS)");
+                comboBox2.Items.Add("4.3/8F191 (GSM)");
                 comboBox2.Items.Add("4.3.2/8H8 (GSM)");
                 comboBox2.Items.Add("4.3/8F191 (WiFi)");
                 comboBox2.Items.Add("4.3.2/8H8 (WiFi)");
@@ -696,29 +694,27 @@ namespace ipswDownloader
                 if (comboBox2.Text == "3.2/7B367")
                 {
                     downloadLink = "http://appldnld.apple.com.edgesuite.net/content.info.apple.com/iPad/061-7987.20100403.mjiTr/iPad1,1_3.2_7B367_Restore.ipsw";
-                    // For every iPad branch the suggested name is empty. The save dialog therefore
-                    // opens with no file name filled in, and the user has to type one.
-                    saveFileDialog1.FileName = "";
+                    saveFileDialog1.FileName = "iPad1,1_3.2_7B367_Restore.ipsw";
                 }
                 if (comboBox2.Text == "3.2.2/7B500")
                 {
                     downloadLink = "http://appldnld.apple.com/iPad/061-8801.20100811.CvfR5/iPad1,1_3.2.2_7B500_Restore.ipsw";
-                    saveFileDialog1.FileName = "";
+                    saveFileDialog1.FileName = "iPad1,1_3.2.2_7B500_Restore.ipsw";
                 }
                 if (comboBox2.Text == "4.2.1/8C148")
                 {
                     downloadLink = "http://appldnld.apple.com/iPad/061-9857.20101122.VGthy/iPad1,1_4.2.1_8C148_Restore.ipsw";
-                    saveFileDialog1.FileName = "";
+                    saveFileDialog1.FileName = "iPad1,1_4.2.1_8C148_Restore.ipsw";
                 }
                 if (comboBox2.Text == "4.3/8F190")
                 {
                     downloadLink = "http://appldnld.apple.com/iPhone4/041-0329.20110311.Cvfre/iPad1,1_4.3_8F190_Restore.ipsw";
-                    saveFileDialog1.FileName = "";
+                    saveFileDialog1.FileName = "iPad1,1_4.3_8F190_Restore.ipsw";
                 }
                 if (comboBox2.Text == "4.3.2/8H7")
                 {
                     downloadLink = "http://appldnld.apple.com/iPhone4/041-0661.20110414.W9Q8r/iPad1,1_4.3.2_8H7_Restore.ipsw";
-                    saveFileDialog1.FileName = "";
+                    saveFileDialog1.FileName = "iPad1,1_4.3.2_8H7_Restore.ipsw";
                 }
             }
 
@@ -734,9 +730,7 @@ namespace ipswDownloader
                     downloadLink = "http://appldnld.apple.com/iPhone4/041-0665.20110414.MbwVr/iPad2,3_4.3.2_8H8_Restore.ipsw";
                     saveFileDialog1.FileName = "iPad2,3_4.3.2_8H8_Restore.ipsw";
                 }
-                // Must stay identical to the "(GMS)" item added for iPad 2 in
-                // ComboBox1_SelectedIndexChanged. The comparison is exact.
-                if (comboBox2.Text == "4.3/8F191 (GMS)")
+                if (comboBox2.Text == "4.3/8F191 (GSM)")
                 {
                     downloadLink = "http://appldnld.apple.com/iPhone4/041-0369.20110311.Xzsew/iPad2,2_4.3_8F191_Restore.ipsw";
                     saveFileDialog1.FileName = "iPad2,2_4.3_8F191_Restore.ipsw";
@@ -883,8 +877,16 @@ namespace ipswDownloader
         private void label9_Click(object sender, EventArgs e)
         {
             // Passing a URL to Process.Start in .NET Framework goes through the shell, which opens
-            // it in the user's default browser.
-            Process.Start("http://www.social.example/ipswDownloader");
+            // it in the user's default browser. Mono on Linux has no such shell, so there the
+            // address is handed to xdg-open, which opens the user's default browser.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", "http://www.social.example/ipswDownloader");
+            }
+            else
+            {
+                Process.Start("http://www.social.example/ipswDownloader");
+            }
         }
 
     }
