@@ -104,14 +104,15 @@ namespace ipswDownloader.Tests
         List<string> PressDownload(string caption, string button)
         {
             var seen = new List<string>();
-            bool answered = false;
+            var handled = new List<Form> { form };
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                foreach (var dialog in Application.OpenForms.Cast<Form>().Except(handled).ToList())
                 {
+                    handled.Add(dialog);
                     seen.Add(dialog.Text);
-                    if (dialog.Text != caption || answered)
+                    if (dialog.Text != caption || seen.Count(c => c == caption) > 1)
                     {
                         dialog.Close();
                         continue;
@@ -124,7 +125,6 @@ namespace ipswDownloader.Tests
                     var answer = (IButtonControl)buttons.Single(c => c is IButtonControl && c.Text.Replace("&", "") == button);
                     // Pressed after this tick, so that the timer goes on ticking in any dialog it opens.
                     dialog.BeginInvoke((Action)answer.PerformClick);
-                    answered = true;
                 }
             };
             timer.Start();
