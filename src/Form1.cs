@@ -828,14 +828,12 @@ namespace ipswDownloader
             // ProgressPercentage runs from 0 to 100. This fits the bar's range, since the designer
             // leaves Minimum and Maximum at their defaults.
             progressBar1.Value = e.ProgressPercentage;
-            long MBreceived = (e.BytesReceived / 1048576);
-            string mr = MBreceived.ToString() + " MB";
+            string received = (e.BytesReceived / 1048576).ToString() + " MB";
             // When the server sends no length, TotalBytesToReceive is -1. Integer division turns
             // that into 0, so the total then reads "0 MB".
-            string mtp = (e.TotalBytesToReceive / 1048576).ToString() + " MB";
+            string total = (e.TotalBytesToReceive / 1048576).ToString() + " MB";
             // The trailing space is part of the label text.
-            string total = mr + "/" + mtp + " ";
-            label1.Text = total;
+            label1.Text = received + "/" + total + " ";
         }
 
         /// <summary>
