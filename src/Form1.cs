@@ -799,6 +799,10 @@ namespace ipswDownloader
             // so this check covers both conditions.
             if (Saved_File != null)
             {
+                // Removed first, so that each handler runs once per event however many downloads
+                // this window has started.
+                webClient.DownloadFileCompleted -= Completed;
+                webClient.DownloadProgressChanged -= ProgressChanged;
                 webClient.DownloadFileCompleted += Completed;
                 webClient.DownloadProgressChanged += ProgressChanged;
                 button2.Enabled = true;
@@ -843,10 +847,11 @@ namespace ipswDownloader
         void button2_Click(object sender, EventArgs e)
         {
             // CancelAsync does not wait. The partial transfer ends asynchronously, and Completed
-            // still fires afterwards.
+            // still fires afterwards. Until then the WebClient is busy, so Download stays disabled
+            // and Completed enables it.
             webClient.CancelAsync();
             button2.Enabled = false;
-            button1.Enabled = true;
+            button1.Enabled = !webClient.IsBusy;
         }
 
         /// <summary>
@@ -857,11 +862,16 @@ namespace ipswDownloader
         {
             progressBar1.Value = 0;
             button1.Enabled = true;
-            // Cancelled is true only when the download ended through CancelAsync. Every other
-            // ending takes the else branch.
+            // Cancelled is true only when the download ended through CancelAsync. Error is set when
+            // the download failed, such as a network error or a file missing on the server, and the
+            // saved file is then empty or partial.
             if (e.Cancelled == true)
             {
                 label1.Text = "Download stopped!";
+            }
+            else if (e.Error != null)
+            {
+                label1.Text = "Download failed!";
             }
             else
             {

@@ -177,6 +177,12 @@ namespace ipswDownloader.Tests
 
             Assert.Equal(File.ReadAllBytes(Path.Combine(server.Images, StandInServer.IPad)), File.ReadAllBytes(Path.Combine(server.Downloads, StandInServer.IPad)));
             AssertReadyForDownload();
+
+            // The server lacks this image and answers 404.
+            Choose("iPhone 4 (GSM)", "4.3/8F190");
+            PressDownload(SaveCaption, "Save");
+            WaitForLabel("^Download failed!$");
+            AssertReadyForDownload();
         }
 
         [Fact]
